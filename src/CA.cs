@@ -37,8 +37,9 @@ namespace SZCA
                 Type t = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType;
                 System.Reflection.Assembly currentAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 using (System.IO.Stream img = currentAssembly.GetManifestResourceStream(string.Format("{0}.{1}", t.Namespace, "ca.bmp")))
+                using (Image source = Image.FromStream(img))
                 {
-                    image = Image.FromStream(img);
+                    image = new Bitmap(source);
                 }
                 return image;
             }
